@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityScript.Lang;
+using System;
+
+[System.Serializable]
+
+public partial class ExitScript : MonoBehaviour
+{
+	public string link;
+
+	public void Update () {
+		if (Input.GetKeyDown(KeyCode.Escape))
+			OnExit();
+		
+	}
+
+	public void OnExit()
+	{
+
+		// OnExit and OnContinue switch the same five elements, so a name added to one must be
+		// added to the other.
+		ToggleMood("ExitPanel", true);
+		ToggleMood("ContinueExit", true);
+		ToggleMood("MoreGamesExit", true);
+		ToggleMood("QuitExit", true);
+		ToggleMood("newGameExit", true);
+		
+		// With timeScale at 0, the score and settings GUIs, which draw only while timeScale is
+		// nonzero, disappear too.
+		Time.timeScale=0;
+	}
+
+	public void OnContinue()
+	{
+		ToggleMood("ExitPanel", false);
+		ToggleMood("ContinueExit", false);
+		ToggleMood("MoreGamesExit", false);
+		ToggleMood("QuitExit", false);
+		ToggleMood("newGameExit", false);
+		
+		Time.timeScale=1;
+	}
+
+	public void OnMoreGames()
+	{
+		Application.OpenURL("market://search?q=pub:EvleLix");
+	}
+
+	public void OnImageExit()
+	{
+		Application.OpenURL(link);
+	}
+
+	public void OnQuit()
+	{
+		Application.Quit();
+	}
+
+	public void Main()
+	{
+		DontDestroyOnLoad(this);
+	}
+}
