@@ -41,6 +41,13 @@ public partial class ExitScript : MonoBehaviour
 		Time.timeScale=1;
 	}
 
+	// Shows or hides the named element through its Image; the object stays active, so Find still
+	// finds it.
+	void ToggleMood(string name, bool on)
+	{
+		GameObject.Find(name).GetComponent<UnityEngine.UI.Image>().enabled = on;
+	}
+
 	public void OnMoreGames()
 	{
 		Application.OpenURL("market://search?q=pub:EvleLix");
