@@ -47,8 +47,6 @@ namespace UnityEngine
 		/// </summary>
 		public static void Frame(Action first = null)
 		{
-			if (Application.loadedLevelName == null)
-				Load();
 			foreach (MonoBehaviour s in scripts.ToArray())
 			{
 				if (s.started || !s)
@@ -80,7 +78,7 @@ namespace UnityEngine
 				Remove(o);
 			destroying.Clear();
 			if (nextLevel != null)
-				Load();
+				LoadLevel();
 		}
 
 		/// <summary>Calls a script's method if its class has one; a throw is printed and the frame goes on.</summary>
@@ -108,7 +106,7 @@ namespace UnityEngine
 
 		static void Report(string where, Exception e)
 		{
-			output.WriteLine("exception " + where + ": " + e.Message);
+			output.WriteLine("exception " + where + ": " + e.Message.Replace(Environment.NewLine, " "));
 		}
 
 		static void Remove(Object o)
@@ -126,7 +124,8 @@ namespace UnityEngine
 			}
 		}
 
-		static void Load()
+		/// <summary>Applies the level load asked for: every object not kept is destroyed, then the level's builder runs.</summary>
+		public static void LoadLevel()
 		{
 			foreach (GameObject go in objects.ToArray())
 				if (!go.kept)
