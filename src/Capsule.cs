@@ -826,11 +826,11 @@ public class Capsule : MonoBehaviour {
 									csute = false;
 								}
 																
+								// The stored "cash" key rises by what this drop-off earned: the
+								// round's total less the total saved at the last drop-off.
+								PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+cash-(int)PlayerPrefs.GetFloat("scorul"));
 								// "scorul" holds this round's cash total.
 								PlayerPrefs.SetFloat("scorul",cash);
-								// This adds the round's running cash total to the stored "cash"
-								// key, not only the fare just earned.
-								PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+cash);
 								PlayerPrefs.Save();
 								
 								customer = false;
@@ -866,8 +866,8 @@ public class Capsule : MonoBehaviour {
 									csute = false;
 								}
 																
+								PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+cash-(int)PlayerPrefs.GetFloat("scorul"));
 								PlayerPrefs.SetFloat("scorul",cash);
-								PlayerPrefs.SetInt("cash",PlayerPrefs.GetInt("cash")+cash);
 								PlayerPrefs.Save();
 								
 								customer = false;
