@@ -117,11 +117,6 @@ namespace UnityEngine
 				objects.Remove(go);
 				scripts.RemoveAll(s => ReferenceEquals(s.gameObject, go));
 			}
-			else if (o is Component c)
-			{
-				c.gameObject.components.Remove(c);
-				scripts.Remove(c as MonoBehaviour);
-			}
 		}
 
 		/// <summary>Applies the level load asked for: every object not kept is destroyed, then the level's builder runs.</summary>
