@@ -86,8 +86,11 @@ namespace UnityEngine
 		{
 			Type type = s.GetType();
 			if (!methods.TryGetValue((type, method), out MethodInfo info))
-				methods[(type, method)] = info = type.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			if (info == null || info.GetParameters().Length != args.Length)
+			{
+				info = type.GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+				methods[(type, method)] = info = info?.GetParameters().Length == args.Length ? info : null;
+			}
+			if (info == null)
 				return null;
 			try { return info.Invoke(s, args); }
 			catch (TargetInvocationException e) { Report(type.Name + "." + method, e.InnerException); }
