@@ -101,6 +101,9 @@ public static class Levels
 		Make("polAlbastru").AddComponent<Light>();
 		foreach (string name in new[] { "volan", "steeringBar", "DNR", "acceleratie", "sageatasus", "sageatajos" })
 			Make(name).AddComponent<GUITexture>();
+		// The wheel's inspector inset: x at its right-hand rest (Capsule moves it each frame), and
+		// 0.16·width square, as Capsule centres it on the finger by 0.08·width.
+		GameObject.Find("volan").GetComponent<GUITexture>().pixelInset = new Rect(Screen.width*0.31f, 0, Screen.width*0.16f, Screen.width*0.16f);
 		Add<Detector>(Make("myTaxi"));
 		Add<traffic>(Make("traffic1")).masina1 = true;
 		Add<traffic>(Make("traffic2")).masina2 = true;

@@ -84,6 +84,19 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void Driving_WheelFollowsTheFingerToItsClamp_BackToRestWithNoTouch()
+	{
+		Game game = new Game().ToGame("click 300 100");
+		GUITexture wheel = Game.Get<GUITexture>("volan");
+		game.Run("touch 1 340 60 Moved", "touch 3 500 60 Moved");
+		Assert.Equal(436, wheel.pixelInset.x, 3);
+		game.Run("touch 3 630 60 Moved");
+		Assert.Equal(536, wheel.pixelInset.x, 3);
+		game.Run("frames 1");
+		Assert.Equal(248, wheel.pixelInset.x, 3);
+	}
+
+	[Fact]
 	public void Driving_ArrowsStepSpeedAndReverse_InButtonsModeOnTheLeft()
 	{
 		Game game = new Game().ToGame("click 100 100", "click 480 190");
