@@ -128,7 +128,10 @@ public class Player
 			line += " inset " + Numbers(texture.pixelInset.x, texture.pixelInset.y, texture.pixelInset.width, texture.pixelInset.height);
 		Image image = go.GetComponent<Image>();
 		if (image)
-			line += " image " + (image.enabled ? "on" : "off");
+			line += " image " + (image.enabled ? "on" : "off") + (image.sprite ? " sprite " + image.sprite.name : "");
+		RectTransform rect = go.GetComponent<RectTransform>();
+		if (rect)
+			line += " anchors " + Numbers(rect.anchorMin.x, rect.anchorMin.y, rect.anchorMax.x, rect.anchorMax.y);
 		output.WriteLine(line);
 	}
 
