@@ -495,9 +495,9 @@ public class Capsule : MonoBehaviour {
 				}
 		else if (acceleratie.GetComponent<GUITexture>().pixelInset.y > Screen.height*0.32f)
 		{
-			// The slider's y inset maps to forward speed. At inset 0.5·height with maxSpeed 3.5:
-			// (0.5 + 0.104)·3.5/0.8 ≈ 2.64 units per frame.
-			viteza = (acceleratie.GetComponent<GUITexture>().pixelInset.y/Screen.height+0.104f)*maxSpeed/0.8f;
+			// The slider's y inset maps to forward speed, maxSpeed at its 0.904·height top clamp. At
+			// inset 0.5·height with maxSpeed 3.5: (0.5 − 0.104)·3.5/0.8 ≈ 1.73 units per frame.
+			viteza = (acceleratie.GetComponent<GUITexture>().pixelInset.y/Screen.height-0.104f)*maxSpeed/0.8f;
 		}	
 		else if (acceleratie.GetComponent<GUITexture>().pixelInset.y < Screen.height*0.3f)
 		{

@@ -99,10 +99,10 @@ public class JobTests
 		Vector3 start = Game.Position("Bewner");
 		game.Run("touch 1 700 170 Began", "touch 10 700 300 Moved");
 		Vector3 moved = Game.Position("Bewner");
-		Assert.Equal(start.z - 29.98f, moved.z, 1);
+		Assert.Equal(start.z - 20.88f, moved.z, 1);
 		Assert.Equal(start.x, moved.x, 3);
 		Assert.Equal(68.08f, moved.y, 3);
-		Assert.Equal(2.998f / 9 + 0.1f, Game.Get<AudioSource>("Bewner").pitch, 3);
+		Assert.Equal(2.088f / 9 + 0.1f, Game.Get<AudioSource>("Bewner").pitch, 3);
 		game.Run("tilt 0.3", "touch 10 700 300 Moved", "touch 2 700 141 Moved");
 		Transform taxi = GameObject.Find("Bewner").transform;
 		Assert.Equal(15, taxi.eulerAngles.y, 1);

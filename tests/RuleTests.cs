@@ -74,10 +74,13 @@ public class RuleTests
 		game.Run("touch 1 700 170 Began", "touch 1 700 300 Moved");
 		float z = Game.Position("Bewner").z;
 		game.Run("touch 1 700 300 Moved");
-		Assert.Equal(-2.998f, Game.Position("Bewner").z - z, 3);
+		Assert.Equal(-2.088f, Game.Position("Bewner").z - z, 3);
 		z = Game.Position("Bewner").z;
 		game.Run("frames 1");
-		Assert.Equal(-2.998f * 0.975f, Game.Position("Bewner").z - z, 3);
+		Assert.Equal(-2.088f * 0.975f, Game.Position("Bewner").z - z, 3);
+		z = Game.Position("Bewner").z;
+		game.Run("touch 1 700 470 Moved");
+		Assert.Equal(-3.5f, Game.Position("Bewner").z - z, 3);
 		z = Game.Position("Bewner").z;
 		game.Run("touch 1 700 60 Moved");
 		Assert.Equal(0.73f, Game.Position("Bewner").z - z, 3);
@@ -120,7 +123,7 @@ public class RuleTests
 		PlayerPrefs.SetString("car", car);
 		game.Run("click 700 400", "frames 1", "touch 1 700 170 Began", "touch 10 700 300 Moved");
 		Vector3 moved = Game.Position(car);
-		Assert.Equal(900 - 29.98f, moved.z, 1);
+		Assert.Equal(900 - 20.88f, moved.z, 1);
 		Assert.Equal(height, moved.y, 3);
 		game.Run("tilt 0.3", "touch 10 700 300 Moved");
 		Assert.True(Game.Position(car).x < 799);
