@@ -102,6 +102,12 @@ public class Capsule : MonoBehaviour {
 		// Tilt steering is always computed, even in wheel mode. It is the device's x acceleration
 		// times 5 in degrees per frame, so a tilt of 0.3 turns 1.5° per frame while the car moves.
 		rotatie = Input.acceleration.x * 15/3;
+		// A grabbed wheel steers too, by its offset from the hand's rest x: 0.36·width, about its
+		// throw to the right, turns as much as a full tilt.
+		if (vireaza && hand == "right")
+			rotatie += (volan.GetComponent<GUITexture>().pixelInset.x - Screen.width*0.31f)/(Screen.width*0.36f)*5;
+		else if (vireaza && hand == "left")
+			rotatie += (volan.GetComponent<GUITexture>().pixelInset.x - Screen.width*0.52f)/(Screen.width*0.36f)*5;
 		
 		//Flashing lights
 		if (gir == 7)
@@ -195,9 +201,11 @@ public class Capsule : MonoBehaviour {
 		inStanga = false;
 		inDreapta = false;
 		
-		// This is the wheel's x before touches are handled each frame. Touch handling below may
-		// move it again.
+		// This is the wheel's x before touches are handled each frame, the chosen hand's split
+		// point. Touch handling below may move it again.
 		float wheelX = Screen.width*0.0375f + Screen.width*0.3625f-Screen.height*0.08f;
+		if (hand == "left")
+			wheelX = Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f;
 		Rect wheelInset = volan.GetComponent<GUITexture>().pixelInset;
 		wheelInset.x = wheelX;
 		volan.GetComponent<GUITexture>().pixelInset = wheelInset;
@@ -383,7 +391,7 @@ public class Capsule : MonoBehaviour {
 									newInset.x = newX;
 									volan.GetComponent<GUITexture>().pixelInset = newInset;
 								}
-								else if (Input.GetTouch(i).position.x <= Screen.width*0.0375f + Screen.width*0.3625f-Screen.height*0.08f)
+								else if (Input.GetTouch(i).position.x <= Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f)
 								{
 									float newX = Mathf.Max(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.2375f);
 									Rect newInset = volan.GetComponent<GUITexture>().pixelInset;

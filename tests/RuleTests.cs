@@ -87,12 +87,13 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Driving_WheelFollowsTheFingerToItsClamp_BackToRestWithNoTouch()
+	public void Driving_WheelFollowsTheFingerToItsClampAndSteers_BackToRestWithNoTouch()
 	{
 		Game game = new Game().ToGame("click 300 100");
 		GUITexture wheel = Game.Get<GUITexture>("volan");
-		game.Run("touch 1 340 60 Moved", "touch 3 500 60 Moved");
+		game.Run("touch 1 700 170 Began 340 60 Moved", "touch 3 700 300 Moved 500 60 Moved");
 		Assert.Equal(436, wheel.pixelInset.x, 3);
+		Assert.Equal((28 + 2 * 188) / 288f * 5, GameObject.Find("Bewner").transform.eulerAngles.y, 2);
 		game.Run("touch 3 630 60 Moved");
 		Assert.Equal(536, wheel.pixelInset.x, 3);
 		game.Run("frames 1");
