@@ -78,11 +78,12 @@ public class Capsule : MonoBehaviour {
 	{
 		if (scade)
 		{
-			// The coast-down eases speed toward zero by a fraction each frame. It stops when speed
-			// reaches exactly 0 or a forward-arrow tap clears scade.
+			// The coast-down eases speed toward zero by a fraction each frame. It stops once a
+			// down-arrow tap near standstill has put the car in reverse, or a forward-arrow tap
+			// clears scade.
 			viteza = Mathf.Lerp(viteza,0,1.5f*Time.deltaTime);
 			
-			if (viteza == 0)
+			if (viteza <= 0)
 				scade = false;
 		}
 		

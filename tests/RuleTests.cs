@@ -113,6 +113,13 @@ public class RuleTests
 		z = Game.Position("Bewner").z;
 		game.Run("frames 1");
 		Assert.Equal(-(3 * 3.5f / 8 - 3.5f / 7.7f), Game.Position("Bewner").z - z, 3);
+		game.Run("touch 1 100 100 Began", "frames 120", "touch 1 100 100 Began", "frames 1");
+		z = Game.Position("Bewner").z;
+		game.Run("frames 1");
+		float reverse = Game.Position("Bewner").z - z;
+		Assert.InRange(reverse, 0.3f, 0.5f);
+		game.Run("frames 1");
+		Assert.Equal(reverse, Game.Position("Bewner").z - z - reverse, 3);
 	}
 
 	[Theory]
