@@ -720,7 +720,7 @@ public class Capsule : MonoBehaviour {
 						if (hand == "right")
 						{
 							// Accepting swaps the passenger texture, turns the marker blue and
-							// moves it to a new random destination.
+							// moves it to the destination quoted under "Heading".
 							if (GUI.Button(new Rect(Screen.width*0.15f,Screen.height*0.35f,Screen.width*0.2f,Screen.height*0.1f),acceptbutt))
 							{
 								if (tex1)
@@ -735,16 +735,12 @@ public class Capsule : MonoBehaviour {
 
 								}
 								indicator.GetComponent<Renderer>().material.color = Color.blue;
-								// Range(int,int) excludes the upper bound, so this picks one of
-								// indices 0..10.
-								randomNumber = UnityEngine.Random.Range(0,11);
 								indicator.transform.position = (Vector3)destinationPos[randomNumber];
 
 								increaseComplete = true;
 								customer = true;
-								// The fare is fixed from the distance computed this frame. That
-								// distance is still to the destination shown under "Heading",
-								// because randomNumber was replaced only a few lines above.
+								// The fare is fixed from the distance computed this frame, to the
+								// destination shown under "Heading" where the marker now stands.
 								bcash = distance*3;
 							}
 						}
@@ -764,7 +760,6 @@ public class Capsule : MonoBehaviour {
 
 								}
 								indicator.GetComponent<Renderer>().material.color = Color.blue;
-								randomNumber = UnityEngine.Random.Range(0,11);
 								indicator.transform.position = (Vector3)destinationPos[randomNumber];
 
 								increaseComplete = true;
@@ -823,6 +818,9 @@ public class Capsule : MonoBehaviour {
 								// same position table.
 								indicator.GetComponent<Renderer>().material.color = Color.white;
 								indicator.transform.position = (Vector3)destinationPos[randomNumber];
+								// The next fare's destination, quoted at that pickup. Range(int,int)
+								// excludes the upper bound, so this picks one of indices 0..10.
+								randomNumber = UnityEngine.Random.Range(0,11);
 
 
 								cash += bcash;
@@ -865,6 +863,7 @@ public class Capsule : MonoBehaviour {
 								}
 								indicator.GetComponent<Renderer>().material.color = Color.white;
 								indicator.transform.position = (Vector3)destinationPos[randomNumber];
+								randomNumber = UnityEngine.Random.Range(0,11);
 
 
 								cash += bcash;

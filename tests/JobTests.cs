@@ -126,10 +126,12 @@ public class JobTests
 		string offer = game.Run("show");
 		Assert.Contains("box 20 24 400 48 Heading: ", offer);
 		int fare = int.Parse(Regex.Match(offer, @"Fare: \$(\d+)").Groups[1].Value);
+		string heading = Regex.Match(offer, "Heading: .+").Value;
 		Vector3 pickup = Game.Position("indicator");
 		game.Run("click 150 190");
 		Assert.Equal(Color.blue, Game.Get<Renderer>("indicator").material.color);
 		Assert.NotEqual(pickup, Game.Position("indicator"));
+		Assert.Contains(heading, game.Run("frames 1", "show"));
 		game.ToMarker();
 		game.Run("click 150 190", "frames 1");
 		Assert.Equal(Color.white, Game.Get<Renderer>("indicator").material.color);
