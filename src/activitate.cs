@@ -71,9 +71,7 @@ public class activitate : MonoBehaviour
 	{
 		guiblack=GameObject.Find("guiblack");
 		DontDestroyOnLoad(this);
-		// This is integer division before the float assignment, so a width of 1000 gives 6, not
-		// 6.25.
-		coeff=Screen.width/160;
+		coeff=Screen.width/160f;
 		WWW guiwww=new WWW(website);
 		yield return guiwww;
 		myText=guiwww.text;
