@@ -19,11 +19,11 @@ public partial class ExitScript : MonoBehaviour
 
 		// OnExit and OnContinue switch the same five elements, so a name added to one must be
 		// added to the other.
-		ToggleMood("ExitPanel", true);
-		ToggleMood("ContinueExit", true);
-		ToggleMood("MoreGamesExit", true);
-		ToggleMood("QuitExit", true);
-		ToggleMood("newGameExit", true);
+		SetVisible("ExitPanel", true);
+		SetVisible("ContinueExit", true);
+		SetVisible("MoreGamesExit", true);
+		SetVisible("QuitExit", true);
+		SetVisible("newGameExit", true);
 		
 		// With timeScale at 0, the score and settings GUIs, which draw only while timeScale is
 		// nonzero, disappear too.
@@ -32,18 +32,18 @@ public partial class ExitScript : MonoBehaviour
 
 	public void OnContinue()
 	{
-		ToggleMood("ExitPanel", false);
-		ToggleMood("ContinueExit", false);
-		ToggleMood("MoreGamesExit", false);
-		ToggleMood("QuitExit", false);
-		ToggleMood("newGameExit", false);
+		SetVisible("ExitPanel", false);
+		SetVisible("ContinueExit", false);
+		SetVisible("MoreGamesExit", false);
+		SetVisible("QuitExit", false);
+		SetVisible("newGameExit", false);
 		
 		Time.timeScale=1;
 	}
 
 	// Shows or hides the named element through its Image; the object stays active, so Find still
 	// finds it.
-	void ToggleMood(string name, bool on)
+	void SetVisible(string name, bool on)
 	{
 		GameObject.Find(name).GetComponent<UnityEngine.UI.Image>().enabled = on;
 	}
