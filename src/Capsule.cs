@@ -658,11 +658,11 @@ public class Capsule : MonoBehaviour {
 					{
 						if (Mathf.CeilToInt(afisTimp) < 10)
 						{
-							GUI.Box(new Rect(Screen.width*0.7f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),string.Empty + (Mathf.CeilToInt(time/60)-1) + ":0" + Mathf.CeilToInt(afisTimp));
+							GUI.Box(new Rect(Screen.width*0.7f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),(Mathf.CeilToInt(time/60)-1) + ":0" + Mathf.CeilToInt(afisTimp));
 						}
 						else
 						{
-							GUI.Box(new Rect(Screen.width*0.7f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),string.Empty + (Mathf.CeilToInt(time/60)-1) + ":" + Mathf.CeilToInt(afisTimp));
+							GUI.Box(new Rect(Screen.width*0.7f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),(Mathf.CeilToInt(time/60)-1) + ":" + Mathf.CeilToInt(afisTimp));
 
 						}
 					}
@@ -675,11 +675,11 @@ public class Capsule : MonoBehaviour {
 					{
 						if (Mathf.CeilToInt(afisTimp) < 10)
 						{
-							GUI.Box(new Rect(Screen.width*0.3f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),string.Empty + (Mathf.CeilToInt(time/60)-1) + ":0" + Mathf.CeilToInt(afisTimp));
+							GUI.Box(new Rect(Screen.width*0.3f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),(Mathf.CeilToInt(time/60)-1) + ":0" + Mathf.CeilToInt(afisTimp));
 						}
 						else
 						{
-							GUI.Box(new Rect(Screen.width*0.3f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),string.Empty + (Mathf.CeilToInt(time/60)-1) + ":" + Mathf.CeilToInt(afisTimp));
+							GUI.Box(new Rect(Screen.width*0.3f,Screen.height*0.05f,Screen.width*0.2f,Screen.height*0.1f),(Mathf.CeilToInt(time/60)-1) + ":" + Mathf.CeilToInt(afisTimp));
 
 						}
 					}
@@ -897,7 +897,7 @@ public class Capsule : MonoBehaviour {
 	{
 		// The stored "car" string must match a scene object's name exactly. Movement, ride height
 		// and bonus all branch on that name.
-		myTaxi = GameObject.Find(string.Empty + PlayerPrefs.GetString("car"));
+		myTaxi = GameObject.Find(PlayerPrefs.GetString("car"));
 		
 		volan = GameObject.Find("volan");
 		steeringBar = GameObject.Find("steeringBar");

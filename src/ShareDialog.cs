@@ -21,12 +21,12 @@ public class ShareDialog : MonoBehaviour
 	{
 		GUI.backgroundColor=new Color(0, 0, 0, 0);
 		// Font size follows screen width, so 800 pixels gives 52.
-		GUI.skin.box.fontSize=((int)((float)Screen.width*0.065f));
+		GUI.skin.box.fontSize=(int)(Screen.width*0.065f);
 		GUI.skin.box.fontStyle=FontStyle.Normal;
 		GUI.skin.box.font=font1;
 		GUI.skin.box.alignment=TextAnchor.MiddleCenter;
 		GUI.color=Color.blue;
-		GUI.Box(new Rect((float)Screen.width*0.1f, (float)Screen.height*0.3f, (float)Screen.width*0.8f, (float)Screen.height*0.3f), "Would you like to share \n the result with your friends?");
+		GUI.Box(new Rect(Screen.width*0.1f, Screen.height*0.3f, Screen.width*0.8f, Screen.height*0.3f), "Would you like to share \n the result with your friends?");
 	}
 
 	public void Main()

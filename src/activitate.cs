@@ -102,7 +102,7 @@ public class activitate : MonoBehaviour
 			timp=PlayerPrefs.GetFloat("timp");
 			// Adding 0.1 keeps the divisor nonzero with no missions. For example, cash 500,
 			// missions 3 and timp 119 give ceil(5000 / 368.9) = 14, then 140.
-			score=((int)(Mathf.Ceil(cash*10/(((float)missions+0.1f)*timp)))*10);
+			score=((int)(Mathf.Ceil(cash*10/((missions+0.1f)*timp)))*10);
 			// Score is written and saved on every frame in the game scene.
 			PlayerPrefs.SetInt("score", score);
 			PlayerPrefs.Save();
@@ -127,13 +127,13 @@ public class activitate : MonoBehaviour
 		{
 			GUI.depth=(-3);
 			GUI.backgroundColor=new Color(0, 0, 0, 0);
-			GUI.skin.box.fontSize=((int)((float)Screen.width*0.05f));
+			GUI.skin.box.fontSize=(int)(Screen.width*0.05f);
 			GUI.skin.box.fontStyle=FontStyle.Normal;
 			GUI.skin.box.font=font1;
 			GUI.skin.box.alignment=TextAnchor.MiddleCenter;
 			GUI.skin.button.alignment=TextAnchor.MiddleCenter;
 			GUI.color=Color.black;
-			GUI.Box(new Rect((float)Screen.width*0.22f, (float)Screen.height*0.40f, (float)Screen.width*0.6f, (float)Screen.height*0.35f), "Missions Completed: " + missions + " \n Earnings: $" + PlayerPrefs.GetFloat("scorul") + " \n Total: $" + PlayerPrefs.GetInt("cash"));
+			GUI.Box(new Rect(Screen.width*0.22f, Screen.height*0.40f, Screen.width*0.6f, Screen.height*0.35f), "Missions Completed: " + missions + " \n Earnings: $" + PlayerPrefs.GetFloat("scorul") + " \n Total: $" + PlayerPrefs.GetInt("cash"));
 		}
 	}
 

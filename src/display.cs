@@ -124,7 +124,7 @@ public class display : MonoBehaviour
 		// Nothing is drawn while paused or while the loading overlay is shown.
 		if((Time.timeScale!=0 && loading==false) && Time.timeScale!=0)
 		{
-			GUI.skin.box.fontSize=((int)((float)Screen.width*0.035f));
+			GUI.skin.box.fontSize=(int)(Screen.width*0.035f);
 			GUI.skin.box.fontStyle=FontStyle.Normal;
 			GUI.skin.box.font=font1;
 			GUI.skin.box.alignment=TextAnchor.LowerLeft;
@@ -132,16 +132,16 @@ public class display : MonoBehaviour
 			GUI.backgroundColor=new Color(0, 0, 0, 0);
 			if(Application.loadedLevelName=="start")
 			{
-				GUI.skin.box.fontSize=((int)((float)Screen.width*0.16f));
+				GUI.skin.box.fontSize=(int)(Screen.width*0.16f);
 				GUI.color=Color.yellow;
-				GUI.Box(new Rect((float)Screen.width*0.16f, (float)Screen.height*0.06f, (float)Screen.width*0.7f, (float)Screen.height*0.6f), titlu);
+				GUI.Box(new Rect(Screen.width*0.16f, Screen.height*0.06f, Screen.width*0.7f, Screen.height*0.6f), titlu);
 				GUI.color=Color.yellow;
-				GUI.skin.button.fontSize=((int)((float)Screen.width*0.055f));
-				if(GUI.Button(new Rect((float)Screen.width*0.73f, (float)Screen.height*0.55f, (float)Screen.width*0.2f, (float)Screen.height*0.10f), "Play"))
+				GUI.skin.button.fontSize=(int)(Screen.width*0.055f);
+				if(GUI.Button(new Rect(Screen.width*0.73f, Screen.height*0.55f, Screen.width*0.2f, Screen.height*0.10f), "Play"))
 				{
 					Application.LoadLevel("garage");
 				}				
-				if(GUI.Button(new Rect((float)Screen.width*0.65f, (float)Screen.height*0.7f, (float)Screen.width*0.35f, (float)Screen.height*0.10f), "More Games"))
+				if(GUI.Button(new Rect(Screen.width*0.65f, Screen.height*0.7f, Screen.width*0.35f, Screen.height*0.10f), "More Games"))
 				{
 					Application.OpenURL("market://search?q=pub:EvleLix");
 				}
@@ -149,29 +149,29 @@ public class display : MonoBehaviour
 			else if(Application.loadedLevelName=="tranzitie")
 			{
 				GUI.color=Color.yellow;
-				GUI.Box(new Rect((float)Screen.width*0.77f, (float)Screen.height*0, (float)Screen.width*0.3f, (float)Screen.height*0.2f), titlu);
+				GUI.Box(new Rect(Screen.width*0.77f, Screen.height*0, Screen.width*0.3f, Screen.height*0.2f), titlu);
 				
 				GUI.color=Color.white;			
 			
 				// Each check mark's x position lines up with its button's column: 0.20, 0.48 and
 				// 0.78 of the width.
 				if(control=="buttons")
-					GUI.Box(new Rect((float)Screen.width*0.20f, (float)Screen.height*0.16f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.20f, Screen.height*0.16f, Screen.width*0.05f, Screen.width*0.05f), check);
 				else if (control=="slide")
-					GUI.Box(new Rect((float)Screen.width*0.48f, (float)Screen.height*0.16f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.48f, Screen.height*0.16f, Screen.width*0.05f, Screen.width*0.05f), check);
 				else if (control=="accelerometer")
-					GUI.Box(new Rect((float)Screen.width*0.78f, (float)Screen.height*0.16f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.78f, Screen.height*0.16f, Screen.width*0.05f, Screen.width*0.05f), check);
 			
 				if(GpsMode=="treid")
-					GUI.Box(new Rect((float)Screen.width*0.48f, (float)Screen.height*0.35f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.48f, Screen.height*0.35f, Screen.width*0.05f, Screen.width*0.05f), check);
 			
-				if(GUI.Button(new Rect((float)Screen.width*0, (float)Screen.height*0.13f, (float)Screen.width*0.25f, (float)Screen.height*0.15f), button))
+				if(GUI.Button(new Rect(Screen.width*0, Screen.height*0.13f, Screen.width*0.25f, Screen.height*0.15f), button))
 				{
 					control="buttons";
 					PlayerPrefs.SetString("control", control);
 					PlayerPrefs.Save();
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.27f, (float)Screen.height*0.32f, (float)Screen.width*0.25f, (float)Screen.height*0.15f), GpsImageThree))
+				if(GUI.Button(new Rect(Screen.width*0.27f, Screen.height*0.32f, Screen.width*0.25f, Screen.height*0.15f), GpsImageThree))
 				{
 					GpsMode="treid";
 					PlayerPrefs.SetString("gpsul", GpsMode);
@@ -182,26 +182,26 @@ public class display : MonoBehaviour
 				// Only 59, 119 and 179 are ever written, so exact float comparison matches them.
 				// Any other stored value shows no mark.
 				if(timp==59)
-					GUI.Box(new Rect((float)Screen.width*0.20f, (float)Screen.height*0.53f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.20f, Screen.height*0.53f, Screen.width*0.05f, Screen.width*0.05f), check);
 				else if (timp==119)
-					GUI.Box(new Rect((float)Screen.width*0.48f, (float)Screen.height*0.53f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.48f, Screen.height*0.53f, Screen.width*0.05f, Screen.width*0.05f), check);
 				else if (timp==179)
-					GUI.Box(new Rect((float)Screen.width*0.78f, (float)Screen.height*0.53f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.78f, Screen.height*0.53f, Screen.width*0.05f, Screen.width*0.05f), check);
 			
 				// The hand marks sit inside the left and right buttons drawn at 0.55 and 0.72 of
 				// the width.
 				if(hand=="left")
-					GUI.Box(new Rect((float)Screen.width*0.65f, (float)Screen.height*0.35f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);
+					GUI.Box(new Rect(Screen.width*0.65f, Screen.height*0.35f, Screen.width*0.05f, Screen.width*0.05f), check);
 				else if (hand=="right")
-					GUI.Box(new Rect((float)Screen.width*0.82f, (float)Screen.height*0.35f, (float)Screen.width*0.05f, (float)Screen.width*0.05f), check);			
+					GUI.Box(new Rect(Screen.width*0.82f, Screen.height*0.35f, Screen.width*0.05f, Screen.width*0.05f), check);			
 			
-				if(GUI.Button(new Rect((float)Screen.width*0.27f, (float)Screen.height*0.13f, (float)Screen.width*0.25f, (float)Screen.height*0.15f), slide))
+				if(GUI.Button(new Rect(Screen.width*0.27f, Screen.height*0.13f, Screen.width*0.25f, Screen.height*0.15f), slide))
 				{
 					control="slide";
 					PlayerPrefs.SetString("control", control);
 					PlayerPrefs.Save();
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.55f, (float)Screen.height*0.13f, (float)Screen.width*0.25f, (float)Screen.height*0.15f), accelerometer))
+				if(GUI.Button(new Rect(Screen.width*0.55f, Screen.height*0.13f, Screen.width*0.25f, Screen.height*0.15f), accelerometer))
 				{
 					control="accelerometer";
 					PlayerPrefs.SetString("control", control);
@@ -211,32 +211,32 @@ public class display : MonoBehaviour
 			
 				// Each choice is saved as soon as it is made, and Main reads it back on the next
 				// run.
-				if(GUI.Button(new Rect((float)Screen.width*0, (float)Screen.height*0.5f, (float)Screen.width*0.25f, (float)Screen.height*0.15f), onemin))
+				if(GUI.Button(new Rect(Screen.width*0, Screen.height*0.5f, Screen.width*0.25f, Screen.height*0.15f), onemin))
 				{
 					timp=59;
 					PlayerPrefs.SetFloat("timp", timp);
 					PlayerPrefs.Save();
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.27f, (float)Screen.height*0.5f, (float)Screen.width*0.25f, (float)Screen.height*0.15f), twomin))
+				if(GUI.Button(new Rect(Screen.width*0.27f, Screen.height*0.5f, Screen.width*0.25f, Screen.height*0.15f), twomin))
 				{
 					timp=119;
 					PlayerPrefs.SetFloat("timp", timp);
 					PlayerPrefs.Save();
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.55f, (float)Screen.height*0.5f, (float)Screen.width*0.25f, (float)Screen.height*0.15f), threemin))
+				if(GUI.Button(new Rect(Screen.width*0.55f, Screen.height*0.5f, Screen.width*0.25f, Screen.height*0.15f), threemin))
 				{
 					timp=179;
 					PlayerPrefs.SetFloat("timp", timp);
 					PlayerPrefs.Save();
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.55f, (float)Screen.height*0.34f, (float)Screen.width*0.15f, (float)Screen.height*0.15f), left))
+				if(GUI.Button(new Rect(Screen.width*0.55f, Screen.height*0.34f, Screen.width*0.15f, Screen.height*0.15f), left))
 				{
 					hand="left";
 					PlayerPrefs.SetString("hand", hand);
 					PlayerPrefs.Save();
 					print("left");
 				}
-				if(GUI.Button(new Rect((float)Screen.width*0.72f, (float)Screen.height*0.34f, (float)Screen.width*0.15f, (float)Screen.height*0.15f), right))
+				if(GUI.Button(new Rect(Screen.width*0.72f, Screen.height*0.34f, Screen.width*0.15f, Screen.height*0.15f), right))
 				{
 					hand="right";
 					PlayerPrefs.SetString("hand", hand);
@@ -247,7 +247,7 @@ public class display : MonoBehaviour
 				// The overlay is stretched to full screen and moved to the origin before
 				// LoadLevel. Setting loading stops this GUI from drawing until Update collapses
 				// the overlay in the next scene.
-				if(GUI.Button(new Rect((float)Screen.width*0.7f, (float)Screen.height*0.62f, (float)Screen.width*0.35f, (float)Screen.height*0.25f), start))
+				if(GUI.Button(new Rect(Screen.width*0.7f, Screen.height*0.62f, Screen.width*0.35f, Screen.height*0.25f), start))
 				{
 					loading=true;
 					Rect inset=loadingif.GetComponent<GUITexture>().pixelInset;
