@@ -151,47 +151,35 @@ public class Capsule : MonoBehaviour {
 		
 		
 		// The guide arrow sits 9 units above the taxi, copying each axis in turn.
-		float taxiX = myTaxi.transform.position.x;
-		
 		Vector3 arrowPosX = arrow.transform.position;
-		arrowPosX.x = taxiX;
+		arrowPosX.x = myTaxi.transform.position.x;
 		arrow.transform.position = arrowPosX;
 		
-		float taxiY = myTaxi.transform.position.y+9;
-		
 		Vector3 arrowPosY = arrow.transform.position;
-		arrowPosY.y = taxiY;
+		arrowPosY.y = myTaxi.transform.position.y+9;
 		arrow.transform.position = arrowPosY;
 		
-		float taxiZ = myTaxi.transform.position.z;
-		
 		Vector3 arrowPosZ = arrow.transform.position;
-		arrowPosZ.z = taxiZ;
+		arrowPosZ.z = myTaxi.transform.position.z;
 		arrow.transform.position = arrowPosZ;
 		
 		
 		arrow.transform.LookAt(indicator.transform,new Vector3(0,0,0));
 		
 		
-		float rotationY = arrow.transform.rotation.y;
-			
-		float newRotationY = rotationY;
-		
 		// After LookAt, the x and z quaternion components are zeroed so only the yaw-related
 		// components remain.
 		Quaternion rotationWithY = arrow.transform.rotation;
-		rotationWithY.y = newRotationY;
+		rotationWithY.y = arrow.transform.rotation.y;
 		arrow.transform.rotation = rotationWithY;
 		
 		
-		int zeroZ = 0;
 		Quaternion rotationWithZ = arrow.transform.rotation;
-		rotationWithZ.z = zeroZ;
+		rotationWithZ.z = 0;
 		arrow.transform.rotation = rotationWithZ;
 		
-		int zeroX = 0;
 		Quaternion rotationWithX = arrow.transform.rotation;
-		rotationWithX.x = zeroX;
+		rotationWithX.x = 0;
 		arrow.transform.rotation = rotationWithX;
 		
 		
@@ -235,18 +223,16 @@ public class Capsule : MonoBehaviour {
 								}
 								else
 								{
-									float resetX = Screen.width*0.0375f + Screen.width*0.3625f-Screen.height*0.08f;
 									Rect resetInset = volan.GetComponent<GUITexture>().pixelInset;
-									resetInset.x = resetX;
+									resetInset.x = Screen.width*0.0375f + Screen.width*0.3625f-Screen.height*0.08f;
 									volan.GetComponent<GUITexture>().pixelInset = resetInset;
 									vireaza = false;
 								}
 							}
 							else
 							{
-								float resetX = Screen.width*0.0375f + Screen.width*0.3625f-Screen.height*0.08f;
 								Rect resetInset = volan.GetComponent<GUITexture>().pixelInset;
-								resetInset.x = resetX;
+								resetInset.x = Screen.width*0.0375f + Screen.width*0.3625f-Screen.height*0.08f;
 								volan.GetComponent<GUITexture>().pixelInset = resetInset;
 							}
 	
@@ -257,16 +243,14 @@ public class Capsule : MonoBehaviour {
 							{	
 								if (Input.GetTouch(i).position.x > Screen.width*0.0375f + Screen.width*0.3625f-Screen.height*0.08f)				
 								{
-									float newX = Mathf.Min(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.67f);
 									Rect newInset = volan.GetComponent<GUITexture>().pixelInset;
-									newInset.x = newX;
+									newInset.x = Mathf.Min(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.67f);
 									volan.GetComponent<GUITexture>().pixelInset = newInset;
 								}
 								else
 								{
-									float newX = Mathf.Max(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.0375f);
 									Rect newInset = volan.GetComponent<GUITexture>().pixelInset;
-									newInset.x = newX;
+									newInset.x = Mathf.Max(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.0375f);
 									volan.GetComponent<GUITexture>().pixelInset = newInset;
 								}
 							}
@@ -300,16 +284,14 @@ public class Capsule : MonoBehaviour {
 									// height so it centres on the finger.
 									if (Input.GetTouch(i).position.y > Screen.height*0.104f+Screen.height*0.25f-Screen.height*0.0437f)				
 									{
-										float newY = Mathf.Min(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.904f);
 										Rect newInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-										newInset.y = newY;
+										newInset.y = Mathf.Min(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.904f);
 										acceleratie.GetComponent<GUITexture>().pixelInset = newInset;
 									}
 									else
 									{
-										float newY = Mathf.Max(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.104f);
 										Rect newInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-										newInset.y = newY;
+										newInset.y = Mathf.Max(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.104f);
 										acceleratie.GetComponent<GUITexture>().pixelInset = newInset;
 									}
 								}
@@ -368,18 +350,16 @@ public class Capsule : MonoBehaviour {
 								}
 								else
 								{
-									float resetX = Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f;
 									Rect resetInset = volan.GetComponent<GUITexture>().pixelInset;
-									resetInset.x = resetX;
+									resetInset.x = Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f;
 									volan.GetComponent<GUITexture>().pixelInset = resetInset;
 									vireaza = false;
 								}
 							}
 							else
 							{
-								float resetX = Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f;
 								Rect resetInset = volan.GetComponent<GUITexture>().pixelInset;
-								resetInset.x = resetX;
+								resetInset.x = Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f;
 								volan.GetComponent<GUITexture>().pixelInset = resetInset;
 							}
 	
@@ -387,16 +367,14 @@ public class Capsule : MonoBehaviour {
 							{	
 								if (Input.GetTouch(i).position.x > Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f)				
 								{
-									float newX = Mathf.Min(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.8825f);
 									Rect newInset = volan.GetComponent<GUITexture>().pixelInset;
-									newInset.x = newX;
+									newInset.x = Mathf.Min(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.8825f);
 									volan.GetComponent<GUITexture>().pixelInset = newInset;
 								}
 								else if (Input.GetTouch(i).position.x <= Screen.width*0.2375f + Screen.width*0.3625f-Screen.height*0.08f)
 								{
-									float newX = Mathf.Max(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.2375f);
 									Rect newInset = volan.GetComponent<GUITexture>().pixelInset;
-									newInset.x = newX;
+									newInset.x = Mathf.Max(Input.GetTouch(i).position.x - Screen.width*0.08f,Screen.width*0.2375f);
 									volan.GetComponent<GUITexture>().pixelInset = newInset;
 								}
 							}
@@ -426,16 +404,14 @@ public class Capsule : MonoBehaviour {
 								{	
 									if (Input.GetTouch(i).position.y > Screen.height*0.104f+Screen.height*0.25f-Screen.height*0.0437f)				
 									{
-										float newY = Mathf.Min(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.904f);
 										Rect newInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-										newInset.y = newY;
+										newInset.y = Mathf.Min(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.904f);
 										acceleratie.GetComponent<GUITexture>().pixelInset = newInset;
 									}
 									else
 									{
-										float newY = Mathf.Max(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.104f);
 										Rect newInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-										newInset.y = newY;
+										newInset.y = Mathf.Max(Input.GetTouch(i).position.y-Screen.height*0.0875f/2,Screen.height*0.104f);
 										acceleratie.GetComponent<GUITexture>().pixelInset = newInset;
 									}
 								}
@@ -474,16 +450,14 @@ public class Capsule : MonoBehaviour {
 		if (!inStanga)
 		if (hand == "right")
 		{
-			float restX = Screen.width*0.31f;
 			Rect restInset = volan.GetComponent<GUITexture>().pixelInset;
-			restInset.x = restX;
+			restInset.x = Screen.width*0.31f;
 			volan.GetComponent<GUITexture>().pixelInset = restInset;
 		}
 		else if (hand == "left")
 		{
-			float restX = Screen.width*0.52f;
 			Rect restInset = volan.GetComponent<GUITexture>().pixelInset;
-			restInset.x = restX;
+			restInset.x = Screen.width*0.52f;
 			volan.GetComponent<GUITexture>().pixelInset = restInset;
 		}
 		
@@ -491,9 +465,8 @@ public class Capsule : MonoBehaviour {
 		// coast band.
 		if (!inDreapta)
 		{
-			float restY = Screen.height*0.3103f;
 			Rect restAccelInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			restAccelInset.y = restY;
+			restAccelInset.y = Screen.height*0.3103f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = restAccelInset;
 		}
 		
@@ -991,133 +964,109 @@ public class Capsule : MonoBehaviour {
 		// but draw nothing.
 		if (control == "accelerometer")
 		{
-			int barHeight = Screen.height*0;
 			Rect barHeightInset = steeringBar.GetComponent<GUITexture>().pixelInset;
-			barHeightInset.height = barHeight;
+			barHeightInset.height = Screen.height*0;
 			steeringBar.GetComponent<GUITexture>().pixelInset = barHeightInset;
 			
-			int barWidth = Screen.width*0;
 			Rect barWidthInset = steeringBar.GetComponent<GUITexture>().pixelInset;
-			barWidthInset.width = barWidth;
+			barWidthInset.width = Screen.width*0;
 			steeringBar.GetComponent<GUITexture>().pixelInset = barWidthInset;
 		
-			int barX = Screen.width*0;
 			Rect barXInset = steeringBar.GetComponent<GUITexture>().pixelInset;
-			barXInset.x = barX;
+			barXInset.x = Screen.width*0;
 			steeringBar.GetComponent<GUITexture>().pixelInset = barXInset;
 			
-			int barY = Screen.height*0; 
 			Rect barYInset = steeringBar.GetComponent<GUITexture>().pixelInset;
-			barYInset.y = barY;
+			barYInset.y = Screen.height*0;
 			steeringBar.GetComponent<GUITexture>().pixelInset = barYInset;
 				
-			int wheelHeight = Screen.height*0;
 			Rect wheelHeightInset = volan.GetComponent<GUITexture>().pixelInset;
-			wheelHeightInset.height = wheelHeight;
+			wheelHeightInset.height = Screen.height*0;
 			volan.GetComponent<GUITexture>().pixelInset = wheelHeightInset;
 			
-			int wheelWidth = Screen.height*0;
 			Rect wheelWidthInset = volan.GetComponent<GUITexture>().pixelInset;
-			wheelWidthInset.width = wheelWidth;
+			wheelWidthInset.width = Screen.height*0;
 			volan.GetComponent<GUITexture>().pixelInset = wheelWidthInset;
 		
-			int wheelX = Screen.width*0;
 			Rect wheelXInset = volan.GetComponent<GUITexture>().pixelInset;
-			wheelXInset.x = wheelX;
+			wheelXInset.x = Screen.width*0;
 			volan.GetComponent<GUITexture>().pixelInset = wheelXInset;
 			
-			int wheelY = Screen.height*0;
 			Rect wheelYInset = volan.GetComponent<GUITexture>().pixelInset;
-			wheelYInset.y = wheelY;
+			wheelYInset.y = Screen.height*0;
 			volan.GetComponent<GUITexture>().pixelInset = wheelYInset;
 		}
 		if ((control == "slide") || (control == "accelerometer"))
 		{
 			if (hand == "right")
 			{
-			float accelHeight = Screen.height*0.0875f;
 			Rect accelHeightInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelHeightInset.height = accelHeight;
+			accelHeightInset.height = Screen.height*0.0875f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelHeightInset;
 
-			float accelWidth = Screen.height*0.208f;
 			Rect accelWidthInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelWidthInset.width = accelWidth;
+			accelWidthInset.width = Screen.height*0.208f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelWidthInset;
 
-			float accelX = Screen.width*0.875f + Screen.width*0.02f-Screen.height*0.104f;
 			Rect accelXInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelXInset.x = accelX;
+			accelXInset.x = Screen.width*0.875f + Screen.width*0.02f-Screen.height*0.104f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelXInset;
 
 			// The rest y is 0.104 + 0.25 − 0.0437 = 0.3103 of the height. It must stay inside the
 			// 0.3–0.32 coast band checked in Update, and it also splits upward from downward
 			// drags.
-			float accelY = Screen.height*0.104f+Screen.height*0.25f-Screen.height*0.0437f;
 			Rect accelYInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelYInset.y = accelY;
+			accelYInset.y = Screen.height*0.104f+Screen.height*0.25f-Screen.height*0.0437f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelYInset;
 
-			float dnrHeight = Screen.height*0.885f;
 			Rect dnrHeightInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrHeightInset.height = dnrHeight;
+			dnrHeightInset.height = Screen.height*0.885f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrHeightInset;
 
-			float dnrWidth = Screen.width*0.04f;
 			Rect dnrWidthInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrWidthInset.width = dnrWidth;
+			dnrWidthInset.width = Screen.width*0.04f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrWidthInset;
 
-			float dnrX = Screen.width*0.875f;
 			Rect dnrXInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrXInset.x = dnrX;
+			dnrXInset.x = Screen.width*0.875f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrXInset;
 
-			float dnrY = Screen.height*0.104f;
 			Rect dnrYInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrYInset.y = dnrY;
+			dnrYInset.y = Screen.height*0.104f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrYInset;
 			}			
 			else if (hand == "left")
 			{
-			float accelHeight = Screen.height*0.0875f;
 			Rect accelHeightInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelHeightInset.height = accelHeight;
+			accelHeightInset.height = Screen.height*0.0875f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelHeightInset;
 
-			float accelWidth = Screen.height*0.208f;
 			Rect accelWidthInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelWidthInset.width = accelWidth;
+			accelWidthInset.width = Screen.height*0.208f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelWidthInset;
 
-			float accelX = Screen.width*0.075f + Screen.width*0.02f-Screen.height*0.104f;
 			Rect accelXInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelXInset.x = accelX;
+			accelXInset.x = Screen.width*0.075f + Screen.width*0.02f-Screen.height*0.104f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelXInset;
 
-			float accelY = Screen.height*0.104f+Screen.height*0.25f-Screen.height*0.0437f;
 			Rect accelYInset = acceleratie.GetComponent<GUITexture>().pixelInset;
-			accelYInset.y = accelY;
+			accelYInset.y = Screen.height*0.104f+Screen.height*0.25f-Screen.height*0.0437f;
 			acceleratie.GetComponent<GUITexture>().pixelInset = accelYInset;
 
-			float dnrHeight = Screen.height*0.885f;
 			Rect dnrHeightInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrHeightInset.height = dnrHeight;
+			dnrHeightInset.height = Screen.height*0.885f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrHeightInset;
 
-			float dnrWidth = Screen.width*0.04f;
 			Rect dnrWidthInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrWidthInset.width = dnrWidth;
+			dnrWidthInset.width = Screen.width*0.04f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrWidthInset;
 
-			float dnrX = Screen.width*0.075f;
 			Rect dnrXInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrXInset.x = dnrX;
+			dnrXInset.x = Screen.width*0.075f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrXInset;
 
-			float dnrY = Screen.height*0.104f;
 			Rect dnrYInset = dnr.GetComponent<GUITexture>().pixelInset;
-			dnrYInset.y = dnrY;
+			dnrYInset.y = Screen.height*0.104f;
 			dnr.GetComponent<GUITexture>().pixelInset = dnrYInset;
 			}
 		}		
@@ -1128,88 +1077,72 @@ public class Capsule : MonoBehaviour {
 				// side.
 				acceleratie.GetComponent<GUITexture>().enabled = false;
 
-				float upWidth = Screen.width*0.15f;
 				Rect upWidthInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upWidthInset.width = upWidth;
+				upWidthInset.width = Screen.width*0.15f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upWidthInset;
 
-				float upHeight = Screen.height*0.25f;
 				Rect upHeightInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upHeightInset.height = upHeight;
+				upHeightInset.height = Screen.height*0.25f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upHeightInset;
 
-				float upX = Screen.width*0.75f;
 				Rect upXInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upXInset.x = upX;
+				upXInset.x = Screen.width*0.75f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upXInset;
 
-				float upY = Screen.height*0.45f;
 				Rect upYInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upYInset.y = upY;
+				upYInset.y = Screen.height*0.45f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upYInset;
 
-				float downWidth = Screen.width*0.15f;
 				Rect downWidthInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downWidthInset.width = downWidth;
+				downWidthInset.width = Screen.width*0.15f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downWidthInset;
 
-				float downHeight = Screen.height*0.25f;
 				Rect downHeightInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downHeightInset.height = downHeight;
+				downHeightInset.height = Screen.height*0.25f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downHeightInset;
 
-				float downX = Screen.width*0.75f;
 				Rect downXInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downXInset.x = downX;
+				downXInset.x = Screen.width*0.75f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downXInset;
 
-				float downY = Screen.height*0.15f;
 				Rect downYInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downYInset.y = downY;
+				downYInset.y = Screen.height*0.15f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downYInset;
 			}
 			else if (hand == "left")
 			{
 				acceleratie.GetComponent<GUITexture>().enabled = false;
 
-				float upWidth = Screen.width*0.15f;
 				Rect upWidthInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upWidthInset.width = upWidth;
+				upWidthInset.width = Screen.width*0.15f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upWidthInset;
 
-				float upHeight = Screen.height*0.25f;
 				Rect upHeightInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upHeightInset.height = upHeight;
+				upHeightInset.height = Screen.height*0.25f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upHeightInset;
 
-				float upX = Screen.width*0.05f;
 				Rect upXInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upXInset.x = upX;
+				upXInset.x = Screen.width*0.05f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upXInset;
 
-				float upY = Screen.height*0.45f;
 				Rect upYInset = sageatasus.GetComponent<GUITexture>().pixelInset;
-				upYInset.y = upY;
+				upYInset.y = Screen.height*0.45f;
 				sageatasus.GetComponent<GUITexture>().pixelInset = upYInset;
 
-				float downWidth = Screen.width*0.15f;
 				Rect downWidthInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downWidthInset.width = downWidth;
+				downWidthInset.width = Screen.width*0.15f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downWidthInset;
 
-				float downHeight = Screen.height*0.25f;
 				Rect downHeightInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downHeightInset.height = downHeight;
+				downHeightInset.height = Screen.height*0.25f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downHeightInset;
 
-				float downX = Screen.width*0.05f;
 				Rect downXInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downXInset.x = downX;
+				downXInset.x = Screen.width*0.05f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downXInset;
 
-				float downY = Screen.height*0.15f;
 				Rect downYInset = sageatajos.GetComponent<GUITexture>().pixelInset;
-				downYInset.y = downY;
+				downYInset.y = Screen.height*0.15f;
 				sageatajos.GetComponent<GUITexture>().pixelInset = downYInset;
 			}
 	

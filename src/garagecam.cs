@@ -64,15 +64,13 @@ public class garagecam : MonoBehaviour {
 		GetComponent<Camera>().transform.LookAt(currentcar.transform.position);
 		// Eases x towards 40 units short of the car at a rate of deltaTime*3 per frame. At 60 fps
 		// the camera closes about 5% of the gap each frame.
-		float theEffectiveSpeedx = Mathf.Lerp(GetComponent<Camera>().transform.position.x, currentcar.transform.position.x - 40, Time.deltaTime * 3);
 		Vector3 positionx = GetComponent<Camera>().transform.position;
-		positionx.x = theEffectiveSpeedx;
+		positionx.x = Mathf.Lerp(GetComponent<Camera>().transform.position.x, currentcar.transform.position.x - 40, Time.deltaTime * 3);
 		GetComponent<Camera>().transform.position = positionx;
 		// z gets the same easing as x, so the camera settles 40 units behind the car on both axes.
 		// y is left alone.
-		float theEffectiveSpeedz = Mathf.Lerp(GetComponent<Camera>().transform.position.z, currentcar.transform.position.z - 40, Time.deltaTime * 3);
 		Vector3 positionz = GetComponent<Camera>().transform.position;
-		positionz.z = theEffectiveSpeedz;
+		positionz.z = Mathf.Lerp(GetComponent<Camera>().transform.position.z, currentcar.transform.position.z - 40, Time.deltaTime * 3);
 		GetComponent<Camera>().transform.position = positionz;
 	}
 		

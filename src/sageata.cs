@@ -59,9 +59,8 @@ public class sageata : MonoBehaviour {
 	public virtual void Update() {
 		// A fixed factor of 0.6 per frame is not scaled by time. This matters because opening the
 		// panel sets timeScale to 0, and the slide must still finish.
-		float x = Mathf.Lerp(sb.transform.position.x, pozitiaToGo, 0.6f);
 		Vector3 p = sb.transform.position;
-		p.x = x;
+		p.x = Mathf.Lerp(sb.transform.position.x, pozitiaToGo, 0.6f);
 		sb.transform.position = p;
 	}
 	public virtual void OnSageataLeft() {
